@@ -20,8 +20,8 @@ namespace WelveDex
     {
         private const string _DBPROVIDER = "Microsoft.Jet.OLEDB.4.0";
         /// <summary>
-        /// LANGUAGE_ID is not used by any query here. The description lookups match on id alone and
-        /// take the last row enumerated, whatever its language.
+        /// LANGUAGE_ID selects the language of the group and charge descriptions. The description
+        /// lookups match on the id and this language together.
         /// </summary>
         private const int LANGUAGE_ID = 1;
         private PriceDB _db;
@@ -597,6 +597,7 @@ namespace WelveDex
             string retval = string.Empty;
             var chg = from r in _db.ProdChargeGroupLng
                 where r.ChargeGroupID == chargegroupid
+                      && r.LanguageID == LANGUAGE_ID
                       select r.ChargeGroup;
             foreach (string sresult in chg)
             {
@@ -622,6 +623,7 @@ namespace WelveDex
             string retval = string.Empty;
             var chg = from r in _db.ProdChargeLng
                 where r.ChargeID == chargeid
+                      && r.LanguageID == LANGUAGE_ID
                       select r.Charge;
             foreach (string sresult in chg)
             {
