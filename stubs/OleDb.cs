@@ -71,12 +71,5 @@ namespace System.Data.OleDb
         {
             return this._sqlite.CreateCommand();
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                this._sqlite.Dispose();
-            base.Dispose(disposing);
-        }
     }
 }
