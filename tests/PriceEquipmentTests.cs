@@ -91,8 +91,6 @@ namespace WelveDex.Tests
                 "INSERT INTO PROD_CHARGE_GROUP_M VALUES (50, 2);",
                 "INSERT INTO PROD_CHARGE_GROUP_LNG VALUES (40, 1, 'Even');",
                 "INSERT INTO PROD_CHARGE_GROUP_LNG VALUES (50, 1, 'Odd');",
-                "INSERT INTO PROD_CHARGE_GROUP_LNG VALUES (40, 2, 'Gerade');",
-                "INSERT INTO PROD_CHARGE_LNG VALUES (218, 2, 'Zwischenstufe');",
             };
             // Each charge kind, its group by even or odd id, its sequence in reverse id order.
             int[] kinds = { 197, 198, 199, 200, 201, 202, 203, 204, 205, 206, 207, 208, 209, 210, 211, 212, 213, 218 };
@@ -100,8 +98,11 @@ namespace WelveDex.Tests
             {
                 rows.Add(string.Format("INSERT INTO REGSTA_SERIES_CHARGE_L VALUES (1, {0});", id));
                 rows.Add(string.Format("INSERT INTO PROD_CHARGE_M VALUES ({0}, {1}, {2});", id, id % 2 == 0 ? 40 : 50, 300 - id));
-                rows.Insert(0, string.Format("INSERT INTO PROD_CHARGE_LNG VALUES ({0}, 1, 'C{0}');", id));
+                rows.Add(string.Format("INSERT INTO PROD_CHARGE_LNG VALUES ({0}, 1, 'C{0}');", id));
             }
+            // Descriptions in language 2, stored after those in language 1.
+            rows.Add("INSERT INTO PROD_CHARGE_GROUP_LNG VALUES (40, 2, 'Gerade');");
+            rows.Add("INSERT INTO PROD_CHARGE_LNG VALUES (218, 2, 'Zwischenstufe');");
             // For each table, the row that the configuration selects, then one differing in its
             // last key that it doesn't.
             string[] priced =
