@@ -67,7 +67,7 @@ namespace WelveDex
         /// and adder table below.
         /// </summary>
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_THROTTLE_PLATE")]
@@ -86,7 +86,7 @@ namespace WelveDex
         [Column(Name = "THROTTLE_PLATE_STYLE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int ThrottlePlateStyleID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_CAPACITY")]
@@ -107,7 +107,7 @@ namespace WelveDex
         [Column(Name = "PCT_CAP", IsPrimaryKey = true, CanBeNull = false)]
         public int PctCap { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_TRIM_TYPE")]
@@ -120,7 +120,7 @@ namespace WelveDex
         [Column(Name = "TRIM_TYPE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int TrimTypeID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_DIAPH_MATL")]
@@ -133,7 +133,7 @@ namespace WelveDex
         [Column(Name = "DIAPH_MATL_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int DiaphMatlID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_TUBE_MATL")]
@@ -146,7 +146,7 @@ namespace WelveDex
         [Column(Name = "TUBE_MATL_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int TubeMatlID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_FASTENER_MATL")]
@@ -159,7 +159,7 @@ namespace WelveDex
         [Column(Name = "STUD_MATL_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int StudMatlID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_TRAVEL_INDICATOR")]
@@ -172,7 +172,7 @@ namespace WelveDex
         [Column(Name = "TRAVEL_INDICATOR_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int TravelIndicatorID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_ADDER_FLANGE_TAPS")]
@@ -185,7 +185,7 @@ namespace WelveDex
         [Column(Name = "FLANGE_TAPS_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int FlangeTapsID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_MOUNTING")]
@@ -196,7 +196,7 @@ namespace WelveDex
         [Column(Name = "MOUNT_POS_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int MountPosID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_PILOT_MOUNTING")]
@@ -207,7 +207,7 @@ namespace WelveDex
         [Column(Name = "REG_SIZE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int RegSizeID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_CONTROLLER")]
@@ -226,7 +226,7 @@ namespace WelveDex
         [Column(Name = "CONTROLLER_TYPE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int ControllerTypeID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_PILOT")]
@@ -244,7 +244,7 @@ namespace WelveDex
         [Column(Name = "SPRING_RANGE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int SpringRangeID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_RESTRICTOR")]
@@ -259,7 +259,7 @@ namespace WelveDex
         [Column(Name = "SOFT_GOODS_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int SoftGoodsID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_SWITCH")]
@@ -270,7 +270,7 @@ namespace WelveDex
         [Column(Name = "SWITCH_TYPE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int SwitchTypeID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     [Table(Name = "REGSTA_CHARGE_FILTER")]
@@ -283,7 +283,7 @@ namespace WelveDex
         [Column(Name = "DRAIN_TYPE_ID", IsPrimaryKey = true, CanBeNull = false)]
         public int DrainTypeID { get; private set; }
         [Column(Name = "LP", CanBeNull = true)]
-        public int LP { get; private set; }
+        public int? LP { get; private set; }
     }
 
     /// <summary>

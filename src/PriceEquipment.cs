@@ -524,11 +524,12 @@ namespace WelveDex
                 // Each raw charge is multiplied by the exchange rate and rounded to a whole
                 // number, so converted prices never carry fractions. Example: a raw value of 1250
                 // at a rate of 0.7364 gives 920.5, which Math.Round turns into 920 because it
-                // rounds halves to even. A lookup that found no price comes back as -1, so it
-                // becomes a negative converted value, for example -1 * 0.7364 rounds to -1.
-                // Callers should treat a negative chargeValue as "not priced", not as zero.
-                oCharge.chargeValue = (int)Math.Round( this.getRegStationChargeValue(cfg, oCharge.chargeID) 
-                                                       * exchRate );
+                // rounds halves to even. A lookup that found no price comes back as -1 and is kept
+                // as -1, since converted it could round to 0 (-1 * 0.5 gives -0.5, which rounds
+                // to 0) and look like a free option.
+                oCharge.chargeValue = this.getRegStationChargeValue(cfg, oCharge.chargeID);
+                if( oCharge.chargeValue != -1 )
+                    oCharge.chargeValue = (int)Math.Round( oCharge.chargeValue * exchRate );
                 retlist.Add(oCharge);
             }
 

@@ -165,7 +165,7 @@ namespace WelveDex.Tests
         {
             var rows = new List<string>
             {
-                "INSERT INTO PRCSYS_CURRENCY_M VALUES (2, 'EUR', 'Euro', 1.5);",
+                "INSERT INTO PRCSYS_CURRENCY_M VALUES (2, 'EUR', 'Euro', 0.5);",
                 "INSERT INTO REGSTA_ADDER_CAPACITY VALUES (1, 0, 0, 0, 0, 0, 0, NULL);",
                 "INSERT INTO REGSTA_CHARGE_MOUNTING VALUES (1, 0, 7);",
             };
@@ -190,6 +190,8 @@ namespace WelveDex.Tests
                 { 214, 0 },     // no case for this charge id
             };
             Assert.Equal(expected, values);
+            // At a rate of 0.5, no price on file still gives -1, not -0.5 rounded to 0.
+            Assert.Equal(-1, pricer.PriceRegulatorStationValve(2, ref cfg).Single(c => c.chargeID == 197).chargeValue);
         }
     }
 }
