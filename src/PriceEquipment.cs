@@ -42,18 +42,18 @@ namespace WelveDex
             // Enumerating the query runs it against the database, so the rows come back in
             // whatever order the database returns them. The list is sorted at the end for that
             // reason.
-            foreach( int inttmp1 in reglst )
+            foreach( int chargeid in reglst )
             {
                 EquipmentCharge oCharge = new EquipmentCharge();
                 // Each lookup below runs its own database query per charge. A charge id with no
                 // master row falls back to 0 for ids and sequences, or to an empty string for
                 // descriptions.
-                oCharge.chargeGroupID = this.getChargeGroupID(inttmp1);
+                oCharge.chargeGroupID = this.getChargeGroupID(chargeid);
                 oCharge.chargeGroupSeq = this.getChargeGroupSeqNo(oCharge.chargeGroupID);
                 oCharge.chargeGroupDesc = this.getChargeGroupDesc(oCharge.chargeGroupID);
-                oCharge.chargeID = inttmp1;
-                oCharge.chargeSeq = this.getChargeSeqNo(inttmp1);
-                oCharge.chargeDesc = this.getChargeDesc(inttmp1);
+                oCharge.chargeID = chargeid;
+                oCharge.chargeSeq = this.getChargeSeqNo(chargeid);
+                oCharge.chargeDesc = this.getChargeDesc(chargeid);
                 // -1 marks the charge as not yet priced. PriceRegulatorStationValve overwrites it
                 // with the converted value.
                 oCharge.chargeValue = -1;
@@ -154,8 +154,8 @@ namespace WelveDex
             // so which row that is depends on the database. When nothing matches, -1 is returned,
             // which tells the caller that no price is on file; 0 would instead look like a free
             // option.
-            foreach (int intmp1 in baseChgs) {
-                retval = intmp1;
+            foreach (int lp in baseChgs) {
+                retval = lp;
             }
             
             return retval;
@@ -172,8 +172,8 @@ namespace WelveDex
                       && r.ThrottlePlateStyleID == cfg.throttlePlate
                       && r.LP != null
                 select r.LP;
-            foreach ( int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach ( int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -194,8 +194,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -212,8 +212,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -230,8 +230,8 @@ namespace WelveDex
                     && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -248,8 +248,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -266,8 +266,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -284,8 +284,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -302,8 +302,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -319,8 +319,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -342,8 +342,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -364,8 +364,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -385,8 +385,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -407,8 +407,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -427,8 +427,8 @@ namespace WelveDex
                     && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -448,8 +448,8 @@ namespace WelveDex
                     && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -471,8 +471,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -494,8 +494,8 @@ namespace WelveDex
                       && r.LP != null
                 select r.LP;
 
-            foreach (int intmp1 in addrChgs) {
-                retval = intmp1;
+            foreach (int lp in addrChgs) {
+                retval = lp;
             }
 
             return retval;
@@ -556,8 +556,8 @@ namespace WelveDex
                         select r.CNFactor;
 
             // When more than one row matches, the last row enumerated is used.
-            foreach (double dtmp1 in facts) {
-                cnFactor = dtmp1;
+            foreach (double factor in facts) {
+                cnFactor = factor;
             }
             return cnFactor;
         }
