@@ -516,9 +516,7 @@ namespace WelveDex
             // first get a list of the charges applicable to this series
             // and configure them with their corresponding values
             List<EquipmentCharge> charges = this.getRegStationChargeList(cfg.regSeries);
-            var retlist = new List<EquipmentCharge>();
-            // The charge objects are updated in place, so the list returned by
-            // getRegStationChargeList also ends up holding the converted values.
+            // The charge objects are updated in place and returned as they stand in the list.
             foreach( EquipmentCharge oCharge in charges )
             {
                 // Each raw charge is multiplied by the exchange rate and rounded to a whole
@@ -530,10 +528,9 @@ namespace WelveDex
                 oCharge.chargeValue = this.getRegStationChargeValue(cfg, oCharge.chargeID);
                 if( oCharge.chargeValue != -1 )
                     oCharge.chargeValue = (int)Math.Round( oCharge.chargeValue * exchRate );
-                retlist.Add(oCharge);
             }
 
-            return retlist.ToArray();
+            return charges.ToArray();
         
         }   // end PriceRegulatorStationValve
 
